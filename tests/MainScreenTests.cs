@@ -124,7 +124,7 @@ public class MainScreenTests
 		WaitFor(() => Play.Screen().Contains("txt_unicorn"));
 		string screen = Play.Screen();
 		Assert.Contains("reel_cover_on", screen);
-		Assert.Contains("_on", screen.Substring(screen.IndexOf("Reel_0_")));
+		Assert.Contains("Cover: item_", screen);
 		Assert.Contains("line_0\n", screen);
 		Assert.Contains(GPGSIds.achievement_bar2, Social.achievements);
 		Play.Run("wait 3");
