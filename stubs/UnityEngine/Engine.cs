@@ -13,6 +13,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal Func<bool> ready;
 		internal bool done;
 	}
 
@@ -28,7 +29,6 @@ namespace UnityEngine
 		internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static List<Object> doomed = new List<Object>();
 		static List<Coroutine> routines = new List<Coroutine>();
-		static Dictionary<Coroutine, Func<bool>> waits = new Dictionary<Coroutine, Func<bool>>();
 		static float time, fixedTime;
 
 		// Unloads the scene and starts the clock again, as a new start of the app does.
@@ -38,7 +38,6 @@ namespace UnityEngine
 			behaviours.Clear();
 			doomed.Clear();
 			routines.Clear();
-			waits.Clear();
 			time = fixedTime = 0;
 			Time.time = Time.deltaTime = 0;
 			Time.fixedDeltaTime = 0.02f;
@@ -69,7 +68,7 @@ namespace UnityEngine
 			foreach (Coroutine c in routines.ToList()) {
 				if (c.done) continue;
 				if (!c.owner || !c.owner.gameObject.activeInHierarchy) c.done = true;
-				else if (waits[c]()) Step(c);
+				else if (c.ready()) Step(c);
 			}
 			routines.RemoveAll(c => c.done);
 			foreach (Object o in doomed.ToList()) Object.DestroyImmediate(o);
@@ -124,14 +123,14 @@ namespace UnityEngine
 			}
 			object y = c.routine.Current;
 			float start = time;
-			if (y is WaitForSeconds w) waits[c] = () => time >= start + w.seconds;
-			else if (y is WWW www) waits[c] = () => www.Wait();
-			else if (y is Coroutine inner) waits[c] = () => inner.done;
+			if (y is WaitForSeconds w) c.ready = () => time >= start + w.seconds;
+			else if (y is WWW www) c.ready = () => www.Wait();
+			else if (y is Coroutine inner) c.ready = () => inner.done;
 			else if (y is IEnumerator nested) {
 				Coroutine n = Start(c.owner, nested);
-				waits[c] = () => n.done;
+				c.ready = () => n.done;
 			}
-			else waits[c] = () => true;
+			else c.ready = () => true;
 		}
 
 		static Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
