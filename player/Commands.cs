@@ -52,7 +52,7 @@ public static class Commands
 	}
 
 	// Taps the topmost on-screen button whose object name, sprite name or label text is the label, or a button of an open
-	// device dialog: pointer down, the click if interactable, pointer up.
+	// device dialog: pointer down, pointer up, then the click if interactable, as the event system sends them.
 	public static bool Click(string label)
 	{
 		if (Utilities.Press(label)) return true;
@@ -61,8 +61,8 @@ public static class Commands
 			|| b.GetComponentsInChildren<Text>().Any(t => t.enabled && t.text == label));
 		if (button == null) return false;
 		foreach (IPointerDownHandler handler in button.gameObject.GetComponents<IPointerDownHandler>()) handler.OnPointerDown(new PointerEventData());
-		if (button.interactable) button.onClick.Invoke();
 		foreach (IPointerUpHandler handler in button.gameObject.GetComponents<IPointerUpHandler>()) handler.OnPointerUp(new PointerEventData());
+		if (button.interactable) button.onClick.Invoke();
 		return true;
 	}
 }

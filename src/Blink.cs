@@ -10,6 +10,7 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 	public bool isPaused = false;
 
 	private float _speed = 1.0f;
+	private bool _isPressed = false;
 
 	void Start ()
 	{
@@ -73,13 +74,15 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
 	public void OnPointerDown (PointerEventData data)
 	{
+		// Only a blink that the press paused resumes on release.
+		_isPressed = isBlinking && !isPaused;
 		pauseBlink ();
 	}
 
 	public void OnPointerUp (PointerEventData data)
 	{
-		// isPaused is still true here after a press, so this branch does not run on release.
-		if (!isPaused) {
+		if (_isPressed) {
+			_isPressed = false;
 			resumeBlick ();
 		}
 	}

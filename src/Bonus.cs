@@ -154,7 +154,9 @@ public class Bonus : MonoBehaviour
 
 				child.transform.localPosition = new Vector3(child.transform.localPosition.x, parent.transform.localPosition.y + ITEM_HEIGHT);
 
-				audioSource.PlayOneShot (audioClip); // Play sound on transformation
+				if (audioSource != null) {
+					audioSource.PlayOneShot (audioClip); // Play sound on transformation
+				}
 			}
 		}
 	}

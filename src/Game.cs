@@ -211,7 +211,9 @@ public class Game: MonoBehaviour
 		bonusSource.loop = true;
 		bonusSource.clip = bonusSound;
 		
+		#if UNITY_ANDROID
 		PlayGamesPlatform.Activate();
+		#endif
 		Social.localUser.Authenticate(HandleAuthenticated);	// authenticate user:
 	}
 
@@ -1593,6 +1595,7 @@ public class Game: MonoBehaviour
 	private IEnumerator wwwBannerImage(string imageUrl) {
 		WWW www = new WWW(imageUrl);
 		yield return www;
+		if(!string.IsNullOrEmpty(www.error)) yield break;
 		Texture2D texture = www.texture;
 		string[] urlArray = imageUrl.Split('/');
 		string fileName = urlArray[urlArray.Length-1];
@@ -2036,7 +2039,7 @@ public class Game: MonoBehaviour
 					}
 				}
 				
-				System.TimeSpan delay = notificationTime-System.DateTime.UtcNow;
+				System.TimeSpan delay = notificationTime-System.DateTime.Now;
 				Utilities.SendNotification(notification_id, (System.Int64)delay.TotalSeconds, PROJECT_NAME, content);
 			}
 		}

@@ -1,5 +1,6 @@
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using Xunit;
 
 public class MainScreenTests
@@ -135,13 +136,21 @@ public class MainScreenTests
 	}
 
 	[Fact]
-	public void TappingTheBlinkingFreeButtonStopsItsBlinking()
+	public void PressingABlinkingButtonPausesItsBlinkingUntilRelease()
 	{
-		Play.Start("Credit=100");
+		Game game = Play.Start("Credit=100");
 		Play.Run("wait 0.3");
 		Assert.Contains("Cover: bt_free_fire", Play.Screen());
-		Play.Run("click bt_free", "wait 0.3");
+		Blink blink = Play.Get<GameObject>(game, "freeCredit").GetComponent<Blink>();
+		blink.OnPointerDown(new PointerEventData());
+		Play.Run("wait 0.3");
 		Assert.DoesNotContain("Cover: bt_free_fire", Play.Screen());
+		blink.OnPointerUp(new PointerEventData());
+		Play.Run("wait 0.3");
+		Assert.Contains("Cover: bt_free_fire", Play.Screen());
+		Play.Run("click bt_free", "click bt_close", "click bt_bonus_y", "wait 0.3");
+		Assert.Contains("Cover: bt_free_fire", Play.Screen());
+		Assert.DoesNotContain("Cover: bt_bonus_r", Play.Screen());
 	}
 
 	[Fact]

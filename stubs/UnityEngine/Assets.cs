@@ -126,21 +126,25 @@ namespace UnityEngine
 		public static HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 
 		Task<byte[]> task;
+		string failure;
 
 		public WWW(string url) { task = Get(url); }
 
-		static async Task<byte[]> Get(string url)
+		async Task<byte[]> Get(string url)
 		{
 			try {
 				using (HttpResponseMessage response = await client.GetAsync(url)) {
-					return response.IsSuccessStatusCode ? await response.Content.ReadAsByteArrayAsync() : new byte[0];
+					if (response.IsSuccessStatusCode) return await response.Content.ReadAsByteArrayAsync();
+					failure = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
 			} catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException || e is InvalidOperationException) {
-				return new byte[0];
+				failure = e.Message;
 			}
+			return new byte[0];
 		}
 
 		public bool isDone { get { return task.IsCompleted; } }
+		public string error { get { task.Wait(); return failure; } }
 		public byte[] bytes { get { return task.Result; } }
 		public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 
