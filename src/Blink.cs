@@ -67,7 +67,7 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 		isPaused = true;
 	}
 
-	public void resumeBlick()
+	public void resumeBlink()
 	{
 		isPaused = false;
 	}
@@ -83,7 +83,7 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 	{
 		if (_isPressed) {
 			_isPressed = false;
-			resumeBlick ();
+			resumeBlink ();
 		}
 	}
 }

@@ -450,15 +450,15 @@ public class Game: MonoBehaviour
 		titleTextObj.transform.SetParent(bgObj.transform, false);
 		titleTextObj.transform.localPosition = new Vector3(0, -40, 0);
 		
-		GameObject buttondayliObj = new GameObject("DailyObject");
-		buttondayliObj.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/bt_blue");
-		buttondayliObj.GetComponent<Image>().SetNativeSize();
-		buttondayliObj.AddComponent<Button>().image = buttondayliObj.GetComponent<Image>();
-		buttondayliObj.GetComponent<Button>().onClick.AddListener(delegate{
+		GameObject buttondailyObj = new GameObject("DailyObject");
+		buttondailyObj.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/bt_blue");
+		buttondailyObj.GetComponent<Image>().SetNativeSize();
+		buttondailyObj.AddComponent<Button>().image = buttondailyObj.GetComponent<Image>();
+		buttondailyObj.GetComponent<Button>().onClick.AddListener(delegate{
 			getDaily();
 		});
-		buttondayliObj.transform.localPosition = new Vector3(0, -120, 0);
-		buttondayliObj.transform.SetParent(bgObj.transform, false);
+		buttondailyObj.transform.localPosition = new Vector3(0, -120, 0);
+		buttondailyObj.transform.SetParent(bgObj.transform, false);
 		
 		titleNumberObj = new GameObject();
 		dailyText = titleNumberObj.AddComponent<Text>();
@@ -470,7 +470,7 @@ public class Game: MonoBehaviour
 		titleNumberObj.AddComponent<Outline>().effectColor = new Color(0.39215686f, 0.35294118f, 0.35294118f, 0.3f);
 		titleNumberObj.GetComponent<RectTransform>().offsetMax = new Vector2(200, 50);
 		titleNumberObj.GetComponent<RectTransform>().offsetMin = new Vector2(-200, -50);
-		titleNumberObj.transform.SetParent(buttondayliObj.transform, false);
+		titleNumberObj.transform.SetParent(buttondailyObj.transform, false);
 		titleNumberObj.transform.localPosition = new Vector3(0, 5, 0);
 		
 		titleNumberObj = new GameObject();
@@ -483,7 +483,7 @@ public class Game: MonoBehaviour
 		titleNumberObj.AddComponent<Outline>().effectColor = Color.black;
 		titleNumberObj.GetComponent<RectTransform>().offsetMax = new Vector2(200, 50);
 		titleNumberObj.GetComponent<RectTransform>().offsetMin = new Vector2(-200, -50);
-		titleNumberObj.transform.SetParent(buttondayliObj.transform, false);
+		titleNumberObj.transform.SetParent(buttondailyObj.transform, false);
 		titleNumberObj.transform.localPosition = new Vector3(0, 0, 0);
 		
 		if (daily.Ticks < ticks) {
@@ -495,7 +495,7 @@ public class Game: MonoBehaviour
 			isDaily = false;
 			dailyText.enabled = true;
 			dailyGetText.enabled = false;
-			buttondayliObj.GetComponent<Button>().interactable = false;
+			buttondailyObj.GetComponent<Button>().interactable = false;
 		}
 
 
@@ -718,15 +718,15 @@ public class Game: MonoBehaviour
 		bgObj.transform.localPosition = new Vector3(0, 0, 0);
 
 
-		GameObject sttingObj = new GameObject();
-		Button sittingBtn = sttingObj.AddComponent<Button>();
-		Image sittingimg = sttingObj.AddComponent<Image>();
-		sittingimg.sprite = Resources.Load<Sprite>("Images/bt_setting");
-		sittingimg.SetNativeSize();
-		sittingBtn.image = sittingimg;
-		sttingObj.transform.localPosition = new Vector3(W_WIDTH/2 - 35, W_HEIGHT/2 - 35, 0);
-		sttingObj.transform.SetParent(bgObj.transform, false);
-		sittingBtn.onClick.AddListener(delegate{
+		GameObject settingObj = new GameObject();
+		Button settingBtn = settingObj.AddComponent<Button>();
+		Image settingimg = settingObj.AddComponent<Image>();
+		settingimg.sprite = Resources.Load<Sprite>("Images/bt_setting");
+		settingimg.SetNativeSize();
+		settingBtn.image = settingimg;
+		settingObj.transform.localPosition = new Vector3(W_WIDTH/2 - 35, W_HEIGHT/2 - 35, 0);
+		settingObj.transform.SetParent(bgObj.transform, false);
+		settingBtn.onClick.AddListener(delegate{
 			onSetting();
 		});
 
@@ -1318,7 +1318,7 @@ public class Game: MonoBehaviour
 					bonusSource.volume = 1;
 					bonusSource.PlayDelayed(1.7f);
 				}
-				bonusSpin.GetComponent<Blink>().resumeBlick();
+				bonusSpin.GetComponent<Blink>().resumeBlink();
 
 
 				winNumber.GetComponent<Text>().text = "BO,NUS";
@@ -1670,14 +1670,14 @@ public class Game: MonoBehaviour
 		closeBanner();
 	}
 
-	private void playSound(AudioClip clip, float volumn = 1, float delay = 0) {
+	private void playSound(AudioClip clip, float volume = 1, float delay = 0) {
 		if(isSound) {
 			if(delay > 0) {
 				audioSource.clip = clip;
 				audioSource.PlayDelayed(delay);
 			}
 			else {
-				audioSource.PlayOneShot(clip, volumn);
+				audioSource.PlayOneShot(clip, volume);
 			}
 		}
 	}
@@ -1900,7 +1900,7 @@ public class Game: MonoBehaviour
 				isHourly = true;
 				GameObject.Find("HourlyObject").GetComponent<Button>().interactable = true;
 
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 			}
 			else {
 				System.TimeSpan t = new System.TimeSpan(hourly.Ticks-ticks);
@@ -1914,7 +1914,7 @@ public class Game: MonoBehaviour
 				dailyGetText.enabled = true;
 				isDaily = true;
 				GameObject.Find("DailyObject").GetComponent<Button>().interactable = true;
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 			}
 			else {
 				System.TimeSpan t = new System.TimeSpan(daily.Ticks-ticks);
@@ -1928,7 +1928,7 @@ public class Game: MonoBehaviour
 				adText.enabled = false;
 				adWatchText.enabled = true;
 				GameObject.Find("RewardAds").GetComponent<Button>().interactable = true;
-				freeCredit.GetComponent<Blink>().resumeBlick();
+				freeCredit.GetComponent<Blink>().resumeBlink();
 				
 				isAdTimed = true;
 			}
