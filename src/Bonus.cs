@@ -142,17 +142,17 @@ public class Bonus : MonoBehaviour
 				return;
 			}
 
-			GameObject child = (GameObject)items [0];
-			GameObject parent = (GameObject)items [items.Count - 1];
+			GameObject bottom = (GameObject)items [0];
+			GameObject top = (GameObject)items [items.Count - 1];
 
 			// An item past three heights below is moved to the top, keeping the list order equal
 			// to the visual order; each move plays one click.
-			if (child.transform.localPosition.y <= -3 * ITEM_HEIGHT)
+			if (bottom.transform.localPosition.y <= -3 * ITEM_HEIGHT)
 			{
-				items.Remove(child);
-				items.Add(child);
+				items.Remove(bottom);
+				items.Add(bottom);
 
-				child.transform.localPosition = new Vector3(child.transform.localPosition.x, parent.transform.localPosition.y + ITEM_HEIGHT);
+				bottom.transform.localPosition = new Vector3(bottom.transform.localPosition.x, top.transform.localPosition.y + ITEM_HEIGHT);
 
 				if (audioSource != null) {
 					audioSource.PlayOneShot (audioClip); // Play sound on transformation

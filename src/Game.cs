@@ -259,11 +259,11 @@ public class Game: MonoBehaviour
 			new int[] {1,1,1}
 		};
 
-		string[] ReelDatas = SecurityPlayerPrefs.GetString("Reel", "0|0|0").Split('|');
+		string[] reelDatas = SecurityPlayerPrefs.GetString("Reel", "0|0|0").Split('|');
 		reel_index = new int[REEL_COUNT];
-		reel_index[0] = int.Parse(ReelDatas[0]);
-		reel_index[1] = int.Parse(ReelDatas[1]);
-		reel_index[2] = int.Parse(ReelDatas[2]);
+		reel_index[0] = int.Parse(reelDatas[0]);
+		reel_index[1] = int.Parse(reelDatas[1]);
+		reel_index[2] = int.Parse(reelDatas[2]);
 		reel_status = new int[REEL_COUNT];
 
 		reel_item = new int[REEL_COUNT][];
@@ -889,22 +889,22 @@ public class Game: MonoBehaviour
 		winTextObj.transform.SetParent(winObj.transform, false);
 		winTextObj.transform.localPosition = new Vector3(0, 40, 0);
 
-		GameObject bonusObj2 = new GameObject();
-		bonusObj2.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg_l");
-		bonusObj2.GetComponent<Image>().SetNativeSize();
-		bonusObj2.transform.SetParent(bgObj.transform, false);
-		bonusObj2.transform.localPosition = new Vector3(-150, -295, 0);
+		GameObject creditObj = new GameObject();
+		creditObj.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg_l");
+		creditObj.GetComponent<Image>().SetNativeSize();
+		creditObj.transform.SetParent(bgObj.transform, false);
+		creditObj.transform.localPosition = new Vector3(-150, -295, 0);
 		
-		GameObject xTextObj = new GameObject();
-		xTextObj.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
-		xTextObj.GetComponent<Text>().text = "8,888,888,888";
-		xTextObj.GetComponent<Text>().alignment = TextAnchor.MiddleRight;
-		xTextObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f, 0.5f);
-		xTextObj.GetComponent<Text>().fontSize = 45;
-		xTextObj.GetComponent<RectTransform>().offsetMax = new Vector2(115, 50);
-		xTextObj.GetComponent<RectTransform>().offsetMin = new Vector2(-115, -50);
-		xTextObj.transform.SetParent(bonusObj2.transform, false);
-		xTextObj.transform.localPosition = new Vector3(0, 5, 0);
+		GameObject sCreditTextObj = new GameObject();
+		sCreditTextObj.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
+		sCreditTextObj.GetComponent<Text>().text = "8,888,888,888";
+		sCreditTextObj.GetComponent<Text>().alignment = TextAnchor.MiddleRight;
+		sCreditTextObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f, 0.5f);
+		sCreditTextObj.GetComponent<Text>().fontSize = 45;
+		sCreditTextObj.GetComponent<RectTransform>().offsetMax = new Vector2(115, 50);
+		sCreditTextObj.GetComponent<RectTransform>().offsetMin = new Vector2(-115, -50);
+		sCreditTextObj.transform.SetParent(creditObj.transform, false);
+		sCreditTextObj.transform.localPosition = new Vector3(0, 5, 0);
 		
 		creditNumber = new GameObject();
 		creditNumber.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
@@ -917,7 +917,7 @@ public class Game: MonoBehaviour
 		creditNumber.AddComponent<Outline>().effectColor = new Color(0.5882353f, 0, 0);
 		creditNumber.GetComponent<RectTransform>().offsetMax = new Vector2(115, 50);
 		creditNumber.GetComponent<RectTransform>().offsetMin = new Vector2(-115, -50);
-		creditNumber.transform.SetParent(bonusObj2.transform, false);
+		creditNumber.transform.SetParent(creditObj.transform, false);
 		creditNumber.transform.localPosition = new Vector3(0, 5, 0);
 		
 		GameObject creditTextObj = new GameObject();
@@ -927,7 +927,7 @@ public class Game: MonoBehaviour
 		creditTextObj.GetComponent<Text>().fontSize = 25;
 		creditTextObj.GetComponent<RectTransform>().offsetMax = new Vector2(100, 50);
 		creditTextObj.GetComponent<RectTransform>().offsetMin = new Vector2(-100, -50);
-		creditTextObj.transform.SetParent(bonusObj2.transform, false);
+		creditTextObj.transform.SetParent(creditObj.transform, false);
 		creditTextObj.transform.localPosition = new Vector3(0, 40, 0);
 		
 		GameObject buttonObj = new GameObject();
@@ -1461,13 +1461,13 @@ public class Game: MonoBehaviour
 		SecurityPlayerPrefs.SetInt("SpinCount", SecurityPlayerPrefs.GetInt("SpinCount", 0)+1);
 		SecurityPlayerPrefs.SetString("Reel", string.Empty+(reel_index[0]-reel_adjust[0])+"|"+(reel_index[1]-reel_adjust[1])+"|"+(reel_index[2]-reel_adjust[2]));
 
-		int monetize = SecurityPlayerPrefs.GetInt("WinAll", win);
+		int winAll = SecurityPlayerPrefs.GetInt("WinAll", win);
 		if(win > 0) {
 			for(int i = 0; i < win_type.Length; i++) {
 				if(win_type[i] <= achievementID.Length) Social.ReportProgress(achievementID[win_type[i]-1], 100.0, (bool success) => { });	
 			}
 			
-			Social.ReportScore (monetize, GPGSIds.leaderboard, new System.Action<bool>((bool success) => {
+			Social.ReportScore (winAll, GPGSIds.leaderboard, new System.Action<bool>((bool success) => {
 				if(success) Debug.Log("ReportScore: Success");
 				else Debug.Log("ReportScore: Fail");
 			}));
