@@ -381,7 +381,7 @@ public class Game: MonoBehaviour
 		titleTextObj.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
 		titleTextObj.GetComponent<Text>().text = "Collect free "+HOURLY_REWARD+" CREDITS every 4 hours!";
 		titleTextObj.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		titleTextObj.GetComponent<Text>().fontSize = AD_REWARD;
+		titleTextObj.GetComponent<Text>().fontSize = 30;
 		titleTextObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f);
 		titleTextObj.GetComponent<RectTransform>().offsetMax = new Vector2(250, 50);
 		titleTextObj.GetComponent<RectTransform>().offsetMin = new Vector2(-250, -50);
@@ -443,7 +443,7 @@ public class Game: MonoBehaviour
 		titleTextObj.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
 		titleTextObj.GetComponent<Text>().text = "Collect free "+DAILY_REWARD+" CREDITS every day!";
 		titleTextObj.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		titleTextObj.GetComponent<Text>().fontSize = AD_REWARD;
+		titleTextObj.GetComponent<Text>().fontSize = 30;
 		titleTextObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f);
 		titleTextObj.GetComponent<RectTransform>().offsetMax = new Vector2(250, 50);
 		titleTextObj.GetComponent<RectTransform>().offsetMin = new Vector2(-250, -50);
@@ -503,7 +503,7 @@ public class Game: MonoBehaviour
 		titleTextObj.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
 		titleTextObj.GetComponent<Text>().text = "Watch a Video ad\nand get free "+AD_REWARD+" CREDITS!";
 		titleTextObj.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		titleTextObj.GetComponent<Text>().fontSize = AD_REWARD;
+		titleTextObj.GetComponent<Text>().fontSize = 30;
 		titleTextObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f);
 		titleTextObj.GetComponent<RectTransform>().offsetMax = new Vector2(200, 50);
 		titleTextObj.GetComponent<RectTransform>().offsetMin = new Vector2(-200, -50);
@@ -593,7 +593,7 @@ public class Game: MonoBehaviour
 		titleObj.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
 		titleObj.GetComponent<Text>().text = "Check your Achievements!";
 		titleObj.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		titleObj.GetComponent<Text>().fontSize = AD_REWARD;
+		titleObj.GetComponent<Text>().fontSize = 30;
 		titleObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f);
 		titleObj.GetComponent<RectTransform>().offsetMax = new Vector2(250, 50);
 		titleObj.GetComponent<RectTransform>().offsetMin = new Vector2(-250, -50);
@@ -626,7 +626,7 @@ public class Game: MonoBehaviour
 		titleObj.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
 		titleObj.GetComponent<Text>().text = "Check your Total Wins and Rank!";
 		titleObj.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		titleObj.GetComponent<Text>().fontSize = AD_REWARD;
+		titleObj.GetComponent<Text>().fontSize = 30;
 		titleObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f);
 		titleObj.GetComponent<RectTransform>().offsetMax = new Vector2(250, 50);
 		titleObj.GetComponent<RectTransform>().offsetMin = new Vector2(-250, -50);
@@ -659,7 +659,7 @@ public class Game: MonoBehaviour
 		titleObj.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
 		titleObj.GetComponent<Text>().text = "Are you enjoying 'Titan Slots'? Please rate and review 'Titan Slots'!";
 		titleObj.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		titleObj.GetComponent<Text>().fontSize = AD_REWARD;
+		titleObj.GetComponent<Text>().fontSize = 30;
 		titleObj.GetComponent<Text>().color = new Color(0.39215686f, 0.35294118f, 0.35294118f);
 		titleObj.GetComponent<RectTransform>().offsetMax = new Vector2(250, 100);
 		titleObj.GetComponent<RectTransform>().offsetMin = new Vector2(-250, -100);
@@ -1443,7 +1443,7 @@ public class Game: MonoBehaviour
 				bonusSource.volume = 1;
 			}
 			int deal_5_star = Random.Range(0, 100);
-			if(deal_5_star < 5 && !isReview && spin_count > AD_REWARD) {
+			if(deal_5_star < 5 && !isReview && spin_count > 30) {
 				Utilities.PopupAlert("Review", "Are your enjoying 'Titan Slots'? Please rate and review 'Titan Slots'!", "Later", "Review", "Review");
 			}
 		}
