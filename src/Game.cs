@@ -1050,7 +1050,7 @@ public class Game: MonoBehaviour
 		win = 0;
 		
 		creditNumber.GetComponent<Number>().SetNumber(credit);
-		winNumber.GetComponent<Text>().text = string.Empty+string.Format("{0:#,###0}", win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", win);
 
 		GameObject.Find("BonusCover").GetComponent<Image>().color = new Color(0.2f, 0.2f, 0.2f, 0.5f);
 		GameObject bonusFrameObj = GameObject.Find("BonusFrame");
@@ -1452,7 +1452,7 @@ public class Game: MonoBehaviour
 	private void updateResult() {
 		credit += win;
 		creditNumber.GetComponent<Number>().SetNumberWithAnimation(credit);
-		winNumber.GetComponent<Text>().text = string.Empty+string.Format("{0:#,###0}", win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", win);
 		winNumber.GetComponent<TextAnimation>().PauseBlink();
 
 		SecurityPlayerPrefs.SetInt("Credit", credit);
@@ -1467,10 +1467,10 @@ public class Game: MonoBehaviour
 				if(win_type[i] <= achievementID.Length) Social.ReportProgress(achievementID[win_type[i]-1], 100.0, (bool success) => { });	
 			}
 			
-			Social.ReportScore (winAll, GPGSIds.leaderboard, new System.Action<bool>((bool success) => {
+			Social.ReportScore (winAll, GPGSIds.leaderboard, (bool success) => {
 				if(success) Debug.Log("ReportScore: Success");
 				else Debug.Log("ReportScore: Fail");
-			}));
+			});
 			
 			if(isBonusAvailable) {
 				if(achievementBonusID.ContainsKey(bonus[bonus_index])) {
