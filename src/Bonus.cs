@@ -37,7 +37,7 @@ public class Bonus : MonoBehaviour
 			item.GetComponent<Item> ().SetType(bonus[id]);
 			item.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/bonus_" + bonus[id]);
 			item.GetComponent<Image> ().SetNativeSize ();
-			item.transform.localScale = new Vector3 (1f, 1f, 1f)*0.95f;
+			item.transform.localScale = Vector3.one*0.95f;
 			item.transform.SetParent (this.transform, false);
 			// Slots run from -1 up in ITEM_HEIGHT steps, so the item for id shift sits at y 0.
 			item.transform.localPosition = new Vector3 (0f, ((i-shift+1+bonus.Length)%bonus.Length-1) * ITEM_HEIGHT, 0f);

@@ -1142,7 +1142,7 @@ public class Game: MonoBehaviour
 	private void getWin(int[][] reel_item, int payline, int bet, int multiplier) {
 		win_type = new int[payline];
 		for(int p = 0; p<payline; p++) {
-			payline_win[p] = new int[3];
+			payline_win[p] = new int[REEL_COUNT];
 			int win = 0;
 			int[] item = new int[3] {reel_item[0][paylines[p][0]], reel_item[1][paylines[p][1]], reel_item[2][paylines[p][2]]};
 			//7 Bar BBB
