@@ -1111,14 +1111,14 @@ public class Game: MonoBehaviour
 		
 		
 		for(int i = 0; i < REEL_COUNT; i++) {
-			int index2 = (reel_index[i]-1+reel[i].Length)%reel[i].Length;
-			int index3 = (reel_index[i]+1)%reel[i].Length;
-			int index1 = (reel_index[i])%reel[i].Length;
+			int prevIndex = (reel_index[i]-1+reel[i].Length)%reel[i].Length;
+			int nextIndex = (reel_index[i]+1)%reel[i].Length;
+			int curIndex = (reel_index[i])%reel[i].Length;
 			
 			reel_item[i] = new int[3];
-			reel_item[i][0] = reel[i][index2];
-			reel_item[i][1] = reel[i][index1];
-			reel_item[i][2] = reel[i][index3];
+			reel_item[i][0] = reel[i][prevIndex];
+			reel_item[i][1] = reel[i][curIndex];
+			reel_item[i][2] = reel[i][nextIndex];
 		}
 
 		int currentBonusIndex = Random.Range(0, bonus.Length);
